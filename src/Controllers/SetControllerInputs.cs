@@ -1,0 +1,18 @@
+using Otter;
+
+namespace GiraffeRoller.entities.Controllers
+{
+    partial class SetControllerInputs
+    {
+        #region Actions
+
+        public SetControllerInputs()
+        {
+       
+        }
+
+        
+
+        #endregion
+    }
+}
