@@ -61,6 +61,37 @@ namespace GiraffeRoller.entities.enemies
         public int Health = 3;
         private float _scale;
         private bool isDead;
+
+        public WildGiraffe(int x, int y)
+        {
+            X = x;
+            Y = y;
+            BounceY = y;
+
+            _scale = Rand.Float(0.3f, 0.5f);
+            _spriteMap = new Spritemap<string>("assets/gfx/player/player-sheet.png", 100, 100);
+            _spriteMap.Add("walkLeft", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, 3, 3);
+            _spriteMap.Add("walkRight", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 }, 3, 3);
+            _spriteMap.Add("dying", new[] { 10, 11, 12, 13 }, 10, 10);
+            _spriteMap.Scale = _scale;
+            _spriteMap.CenterOrigin();
+            _spriteMap.Play("walkRight");
+            Graphic = _spriteMap;
+
+            SetHitbox(16, 16, Global.Type.WILDGIRAFFE);
+            Collider.X = -8;
+            Collider.Y = -8;
+
+            movement = new BasicMovement(2000, 2000, 2000);
+            movement.Axis = new Axis();
+            AddComponents(movement, movement.Axis);
+
+            isTimeToMove = true;
+            speed = Rand.Float(2, 6);
+            decayingnumber = 6;
+            radianAngle = Rand.Float(0.5f, 2.6f);
+            firstbounce = true;
+        }
         
         public override void Update()
         {

@@ -1,4 +1,3 @@
-using Global = GiraffeRoller.Controller.Global;
 using Otter;
 
 using Entity = Otter.Entity;
@@ -8,10 +7,6 @@ using Color = Otter.Color;
 
 using Draw = Otter.Draw;
 
-using GiraffeRoller.Controller;
-using GiraffeRoller.data;
-using GiraffeRoller.custom;
-using GiraffeRoller.util;
 
 namespace GiraffeRoller.ui
 {

@@ -3,6 +3,7 @@ using GiraffeRoller.Utility;
 using GiraffeRoller.entities;
 using GiraffeRoller.ui;
 using GiraffeRoller.entities.enemies;
+using GiraffeRoller.entities.env;
 using Otter;
 using TiledSharp;
 

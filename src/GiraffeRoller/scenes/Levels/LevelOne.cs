@@ -2,6 +2,7 @@ using GiraffeRoller.entities;
 using GiraffeRoller.entities.enemies;
 using GiraffeRoller.ui;
 using GiraffeRoller.Utility;
+using GiraffeRoller.entities.env;
 
 using Otter;
 

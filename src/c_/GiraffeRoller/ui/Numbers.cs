@@ -1,5 +1,6 @@
 using Otter;
 using System;
+using GiraffeRoller.helper;
 
 namespace GiraffeRoller.ui
 {

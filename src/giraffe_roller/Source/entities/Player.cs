@@ -38,6 +38,38 @@ namespace GiraffeRoller.entities
         private int chargedSpeedMin;
         private int _checkSpeed;
 
+        public Player(float x, float y) : base(x, y)
+        {
+            _spriteMap = new Spritemap<string>("assets/gfx/player/player-sheet.png", 100, 100);
+            AddNewSprites();
+            _spriteMap.CenterOrigin();
+            _spriteMap.Play("standDown");
+            Graphic = _spriteMap;
+
+            SetHitbox(40, 40, Global.Type.PLAYER);
+            Collider.X = -20;
+            Collider.Y = -20;
+
+            // walking: bound to the P1 movement controls by the IsPlayerOneAxisReset block in Update
+            _axis = new Axis();
+            movement = new BasicMovement(300, 300, 30);
+            movement.Axis = _axis;
+            movement.AddCollision((int)Global.Type.SOLID);
+            Global.IsPlayerOneAxisReset = true;
+
+            // rolling: the charge throttles SpeedScale from chargedSpeedMax down toward chargedSpeedMin
+            chargedSpeedMax = 50;
+            chargedSpeedMin = 5;
+            _forcedChargedSpeed = 1;
+            chargedMovement = new BasicMovement(200, 200, 200);
+            chargedMovement.Axis = new Axis();
+            chargedMovement.AddCollision((int)Global.Type.SOLID);
+            chargedMovement.SpeedScale = chargedSpeedMax;
+            chargedMovement.Freeze = true;
+
+            AddComponents(movement, _axis, chargedMovement, chargedMovement.Axis);
+        }
+
         public override void UpdateFirst()
         {
             base.UpdateFirst();

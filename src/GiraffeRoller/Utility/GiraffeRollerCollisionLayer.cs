@@ -1,0 +1,8 @@
+namespace GiraffeRoller.helper
+{
+    enum GiraffeRollerCollisionLayer
+    {
+        Solid = (int)Global.Type.SOLID,
+        PauseMenu = (int)Global.Type.PAUSEMENUNUMBERS
+    }
+}

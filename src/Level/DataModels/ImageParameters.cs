@@ -1,0 +1,8 @@
+namespace GiraffeRoller.GraphicsEngine
+{
+    public class ImageParameters
+    {
+        public int cellWidth;
+        public int cellHeight;
+    }
+}
