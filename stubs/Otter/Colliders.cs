@@ -55,8 +55,7 @@ namespace Otter
             float left = x + X, top = y + Y;
             foreach (var other in Entity.Scene.Colliders)
             {
-                if (other.Entity != Entity && other.Tags.Any(tags.Contains)
-                    && other.Overlaps(left, top, left + Width, top + Height))
+                if (other.Overlaps(left, top, left + Width, top + Height) && other.Entity != Entity && other.HasTag(tags))
                     return other;
             }
             return null;
@@ -65,6 +64,14 @@ namespace Otter
         public Collider Collide(float x, float y, params Enum[] tags)
         {
             return Collide(x, y, ToInts(tags));
+        }
+
+        bool HasTag(int[] tags)
+        {
+            foreach (var tag in tags)
+                if (Tags.Contains(tag))
+                    return true;
+            return false;
         }
 
         protected float Left { get { return Entity.X + X; } }
