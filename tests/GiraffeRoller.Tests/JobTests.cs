@@ -222,6 +222,7 @@ namespace GiraffeRoller.Tests
         {
             Play.Start();
             Play.Keys(ToLevelOne);
+            Global.GAME.Scene.GetEntities<WildGiraffe>().ForEach(g => g.RemoveSelf());
 
             Assert.Contains("MouseX:", Play.Keys("R"));
             Assert.NotNull(Play.One<TestPowerShot>());
