@@ -246,6 +246,7 @@ namespace GiraffeRoller.Tests
         {
             for (var i = 0; i < times; i++)
             {
+                Global.PlayerHealth = 1000; // the shots at the player must not end the level here
                 Global.player.X = target.X + target.Collider.X - 60;
                 Global.player.Y = target.Y + target.Collider.Y + target.Collider.Height / 2;
                 Play.Keys("wait 2", "D", "Z 20");

@@ -109,6 +109,22 @@ namespace GiraffeRoller.Tests
         }
 
         [Fact]
+        public void SetP1ToDefaultsRestoresTheDefaultKeysAndGoBackReturnsToTheOptions()
+        {
+            Play.Start();
+            Play.Keys("Escape", "S", "Return", "Return", "wait 6", "I", "wait 2");
+            Assert.Contains("P1Up=Key.I", System.IO.File.ReadAllLines("Player.txt"));
+
+            Play.Keys("I", "I", "Return", "wait 2");
+            Assert.Contains("P1Up=Key.W", System.IO.File.ReadAllLines("Player.txt"));
+            Play.Keys("S", "Return", "wait 2");
+            Assert.Contains("Return To Game", Menu.Text());
+
+            Play.Keys("W 2");
+            Assert.True(Global.PlayerSession.Controller.Button("P1Up").Released);
+        }
+
+        [Fact]
         public void TappingFireAgainStopsTheRoll()
         {
             Play.Start(() => new Base(100, 600));
@@ -176,6 +192,17 @@ namespace GiraffeRoller.Tests
 
             Play.Keys("wait 200");
             Assert.Null(giraffe.Scene);
+        }
+
+        [Fact]
+        public void TilesOfTheMapsFirstLayerBlockThePlayer()
+        {
+            Play.Start(() => new LevelOne(120, 176));
+            Play.Keys("wait 1");
+
+            Play.Keys("D 40");
+
+            Assert.InRange(Global.player.X, 136, 140);
         }
 
         [Fact]
