@@ -77,7 +77,8 @@ namespace GiraffeRoller.Tests
             Assert.True(Global.EventFourCanKillBoss);
             Assert.Contains("Ram The Boss!", Rams.Hint());
 
-            Rams.Hit(Play.One<Boss>(), 10);
+            for (var i = 0; i < 10; i++)
+                Rams.Hit(Rams.BossInTheMiddle(), 1);
             Assert.Equal(0, Global.BossHealth);
         }
 
@@ -91,7 +92,7 @@ namespace GiraffeRoller.Tests
             Global.NumberOfGiraffesCollected = 37;
             Play.Keys("wait 1");
 
-            Rams.Hit(Play.One<Boss>(), 1);
+            Rams.Hit(Rams.BossInTheMiddle(), 1);
             Assert.Contains("scene: WinScreen", Play.Keys("wait 120"));
             Play.Keys("wait 2");
             var letters = string.Concat(Global.GAME.Scene.GetEntities<Numbers>().Select(n => n.c).Distinct());
@@ -254,6 +255,15 @@ namespace GiraffeRoller.Tests
                     Play.Keys("wait 1");
                 Play.Keys("wait 2");
             }
+        }
+
+        // The boss chases the player: bring him back where there is room on his left.
+        public static Boss BossInTheMiddle()
+        {
+            var boss = Play.One<Boss>();
+            boss.X = 720;
+            boss.Y = 480;
+            return boss;
         }
 
         public static string Hint()
