@@ -16,7 +16,7 @@ namespace Otter
 
         public static float GlobalVolume { get; set; } = 1;
         public float Volume { get; set; } = 1;
-        // A sound plays for the frame in which it was played.
+        // A sound plays for the frame in which it was played; music until the program ends.
         public bool IsPlaying { get { return playedFrame == Game.Frame; } }
 
         public void Play()
@@ -47,11 +47,6 @@ namespace Otter
             IsPlaying = true;
             if (GlobalVolume != 0)
                 Console.WriteLine("music: " + source);
-        }
-
-        public void Stop()
-        {
-            IsPlaying = false;
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Otter
         }
     }
 
-    public class BoxCollider : Collider
+    class BoxCollider : Collider
     {
         public BoxCollider(int width, int height, params int[] tags) : base(width, height, tags)
         {

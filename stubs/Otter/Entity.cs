@@ -12,7 +12,7 @@ namespace Otter
         Collider collider;
         internal Scene Target;
 
-        public Entity(float x = 0, float y = 0, Graphic graphic = null, Collider collider = null, string name = "")
+        public Entity(float x = 0, float y = 0, Graphic graphic = null, Collider collider = null)
         {
             X = x;
             Y = y;
@@ -100,10 +100,6 @@ namespace Otter
         }
 
         public virtual void Added()
-        {
-        }
-
-        public virtual void Removed()
         {
         }
 

@@ -27,7 +27,7 @@ namespace Otter
             TargetFramerate = targetFramerate;
         }
 
-        public static Game Instance { get; private set; }
+        internal static Game Instance { get; private set; }
         public int Width { get; private set; }
         public int Height { get; private set; }
         public int TargetFramerate { get; private set; }
@@ -131,11 +131,9 @@ namespace Otter
     {
         internal Session(string name)
         {
-            Name = name;
             Data = new DataSaver(name);
         }
 
-        public string Name { get; private set; }
         public Controller Controller { get; } = new Controller();
         public DataSaver Data { get; private set; }
     }

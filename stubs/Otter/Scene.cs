@@ -141,7 +141,6 @@ namespace Otter
                 if (entities.Remove(entity))
                 {
                     Colliders.Remove(entity.Collider);
-                    entity.Removed();
                     entity.Scene = null;
                 }
             }
