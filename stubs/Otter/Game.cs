@@ -13,6 +13,7 @@ namespace Otter
     public class Game
     {
         internal static int Frame;
+        static TextReader terminal;
 
         readonly List<Session> sessions = new List<Session>();
         readonly List<Action> requests = new List<Action>();
@@ -22,6 +23,8 @@ namespace Otter
         public Game(string title, int width, int height, int targetFramerate, bool fullscreen)
         {
             Instance = this;
+            if (terminal == null && !Console.IsInputRedirected)
+                terminal = Console.In;
             Width = width;
             Height = height;
             TargetFramerate = targetFramerate;
@@ -71,14 +74,14 @@ namespace Otter
             running = false;
         }
 
-        // Runs frames until Close() or the end of standard input. A later call goes on
-        // with the scene that is current.
+        // Runs frames until Close() or the end of standard input: in real time while it is
+        // the terminal. A later call goes on with the scene that is current.
         public void Start()
         {
             if (Scenes.Count == 0 && FirstScene != null)
                 Scenes.Push(FirstScene);
             ShowCurrentScene();
-            var input = new InputReader(Console.In, !Console.IsInputRedirected);
+            var input = new InputReader(Console.In, Console.In == terminal);
             running = true;
             while (running && input.NextFrame())
             {
