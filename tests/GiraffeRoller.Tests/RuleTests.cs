@@ -206,6 +206,19 @@ namespace GiraffeRoller.Tests
         }
 
         [Fact]
+        public void WildGiraffesOnTopOfEachOtherSpreadApart()
+        {
+            Play.Start(() => new Scene());
+            var one = Global.GAME.FirstScene.Add(new WildGiraffe(400, 400));
+            var two = Global.GAME.FirstScene.Add(new WildGiraffe(400, 400));
+
+            Play.Keys("wait 60");
+
+            Assert.False(one.AmICollidingWithMyFriends(one.Collider));
+            Assert.False(two.AmICollidingWithMyFriends(two.Collider));
+        }
+
+        [Fact]
         public void HealthAtZeroLosesTheLevel()
         {
             Play.Start(() => new LevelOne(720, 480));
