@@ -28,7 +28,6 @@ namespace GiraffeRoller.entities.Controllers
             string input = session.Data.GetString(name);
             int value = Controllers.TranslateInputKeysForInts(input);
             Button button = session.Controller.Button(name);
-            button.Clear();
 
             if (input.StartsWith("Key."))
                 button.AddKey((Key)value);

@@ -13,7 +13,7 @@ namespace Otter
 
         public float X { get; set; }
         public float Y { get; set; }
-        public float Max { get; set; }
+        public float Max { get; private set; }
 
         public static implicit operator Speed(float max)
         {
@@ -86,11 +86,11 @@ namespace Otter
         bool Move(float dx, float dy)
         {
             var steps = (int)Math.Ceiling(Math.Max(Math.Abs(dx), Math.Abs(dy)));
+            var tags = CollisionsSolid.ToArray();
             for (var i = 0; i < steps; i++)
             {
                 float x = Entity.X + dx / steps, y = Entity.Y + dy / steps;
-                if (Collider != null && CollisionsSolid.Count > 0
-                    && Collider.Collide(x, y, CollisionsSolid.ToArray()) != null)
+                if (Collider != null && tags.Length > 0 && Collider.Collide(x, y, tags) != null)
                     return true;
                 Entity.X = x;
                 Entity.Y = y;
