@@ -51,6 +51,9 @@ namespace GiraffeRoller.Tests
             Assert.True(Global.StuckInLoop);
 
             Assert.Contains("scene: Base", Play.Keys("D 400"));
+            var x = Play.One<Player>().X;
+            Play.Keys("D 30");
+            Assert.True(Play.One<Player>().X > x);
         }
 
         [Fact]

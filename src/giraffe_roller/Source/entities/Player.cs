@@ -50,12 +50,11 @@ namespace GiraffeRoller.entities
             Collider.X = -20;
             Collider.Y = -20;
 
-            // walking: bound to the P1 movement controls by the IsPlayerOneAxisReset block in Update
+            // walking: bound to the P1 movement controls by the IsPlayerOneAxisReset block in Update, raised in Added
             _axis = new Axis();
             movement = new BasicMovement(300, 300, 30);
             movement.Axis = _axis;
             movement.AddCollision((int)Global.Type.SOLID);
-            Global.IsPlayerOneAxisReset = true;
 
             // rolling: the charge throttles SpeedScale from chargedSpeedMax down toward chargedSpeedMin
             chargedSpeedMax = 50;
@@ -68,6 +67,12 @@ namespace GiraffeRoller.entities
             chargedMovement.Freeze = true;
 
             AddComponents(movement, _axis, chargedMovement, chargedMovement.Axis);
+        }
+
+        public override void Added()
+        {
+            base.Added();
+            Global.IsPlayerOneAxisReset = true;
         }
 
         public override void UpdateFirst()
