@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using GiraffeRoller.entities;
+using GiraffeRoller.entities.bullets;
 using GiraffeRoller.entities.enemies;
 using GiraffeRoller.scenes;
 using GiraffeRoller.scenes.Levels;
@@ -78,6 +79,7 @@ namespace GiraffeRoller.Tests
             Rams.Hit(Play.One<Warehouse>(), 9);
             Play.Keys("wait 120");
             Assert.True(Global.EventFourCanKillBoss);
+            Assert.True(Global.GAME.Scene.GetEntities<Rocket>().Count < 10); // a rocket now and then, not one a frame
             Assert.Contains("Ram The Boss!", Rams.Hint());
 
             for (var i = 0; i < 10; i++)
@@ -208,6 +210,12 @@ namespace GiraffeRoller.Tests
             y = Global.PlayerY;
             Play.Keys("I 10");
             Assert.True(Global.PlayerY < y);
+
+            // while a key is awaited, Escape and Start are bound, not obeyed
+            Play.Keys("Escape", "S", "Return", "Return", "wait 6", "Escape", "wait 12");
+            Assert.Contains("P1Up=Key.Escape", File.ReadAllLines("Player.txt"));
+            Play.Keys("Return", "wait 6", "Return", "wait 12", "J", "wait 2");
+            Assert.Contains("P1Up=Key.Return", File.ReadAllLines("Player.txt"));
         }
 
         [Fact]

@@ -313,7 +313,7 @@ namespace GiraffeRoller.ui.PauseMenu
                 }
             }
 
-            else if(_isControlOptionsActive)
+            else if(_isControlOptionsActive && !_isChangingStart)
             {
                 if (X == Scene.CameraX + 25 - _x && c.Button("PPStart").Pressed)
                 {
@@ -555,6 +555,9 @@ namespace GiraffeRoller.ui.PauseMenu
 
         private IEnumerator WaitForKeyRoutine(int player, string controlToUpdate)
         {
+            // while a key is awaited, Escape and Start are keys like any other
+            IsChangingEscape = true;
+            _isChangingStart = true;
             _key = (Key)(-1);
             for (int i = 0; i < Input.JoysticksConnected; i++)
             {
@@ -599,6 +602,8 @@ namespace GiraffeRoller.ui.PauseMenu
                 }
                 yield return 0;
             }
+            IsChangingEscape = controlToUpdate == "Escape";
+            _isChangingStart = controlToUpdate == "Start";
             UpdateKeyData(player, controlToUpdate);
             Scene.GetEntity<PressKeyMessage>().Destroy();
             _keyPressed = false;
@@ -614,6 +619,8 @@ namespace GiraffeRoller.ui.PauseMenu
                 _c = "PP";
                 _fake.Data.Import("", true);
             }
+            else
+                return; // only player one has a session to save the binding to
             
             _cp.Data.Import("", true);
             if (_controlType == "joystickButton")
