@@ -258,7 +258,7 @@ namespace GiraffeRoller.entities
                     {
                         if(Timer > timer)
                         {
-                            timer += Rand.Int(1, 80);
+                            timer = Timer + Rand.Int(1, 80);
 
                             List<Player> yGrasses = GetEntities<Player>();
                             foreach (Player item in yGrasses)
