@@ -351,6 +351,7 @@ namespace GiraffeRoller.entities
                         {
                             Global.GAME.RemoveScene();
                             Global.GAME.AddScene(new Base(9, Y));
+                            break;
                         }
 
                         if (isInBase)
