@@ -190,7 +190,7 @@ namespace GiraffeRoller.Tests
             Assert.Equal(1000 - 15, Global.PlayerHealth);
             Assert.Equal(-2, Global.Score);
 
-            Play.Keys("wait 200");
+            Play.Keys("wait 400"); // it bounces as it dies, and goes on walking while it does
             Assert.Null(giraffe.Scene);
         }
 
@@ -216,6 +216,18 @@ namespace GiraffeRoller.Tests
 
             Assert.False(one.AmICollidingWithMyFriends(one.Collider));
             Assert.False(two.AmICollidingWithMyFriends(two.Collider));
+        }
+
+        [Fact]
+        public void AWildGiraffeNearThePlayerWalksToHim()
+        {
+            Play.Start(() => new Scene());
+            Global.GAME.FirstScene.Add(new Player(300, 300));
+            var giraffe = Global.GAME.FirstScene.Add(new WildGiraffe(340, 300));
+
+            Play.Keys("wait 60");
+
+            Assert.True(giraffe.X < 335);
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace GiraffeRoller.entities.enemies
         private float _X;
         private float _Y;
         private bool one;
-        private bool isInHall = true;
+        private bool isInHall = false;
 
         // Bouncing
         private double speed;
