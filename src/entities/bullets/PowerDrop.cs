@@ -93,11 +93,11 @@ namespace GiraffeRoller.entities.bullets
             
             angleInRadians = Math.Atan2(sourcePoint.Y - destPoint.Y, sourcePoint.X - destPoint.X);
             
-            var angleInFrisbees = MathHelper.ToDegrees((float) angleInRadians);
-            if (angleInFrisbees < 0)
+            var angleInDegrees = MathHelper.ToDegrees((float) angleInRadians);
+            if (angleInDegrees < 0)
             {
-                angleInFrisbees += 360;
-                angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                angleInDegrees += 360;
+                angleInRadians = MathHelper.ToRadians(angleInDegrees);
             }
         }
         

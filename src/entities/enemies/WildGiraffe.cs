@@ -36,7 +36,7 @@ namespace GiraffeRoller.entities.enemies
         private Entity closestItem;
         private double angleInRadians = Rand.Angle;
         private double reverseAngleInRadians;
-        private float angleInFrisbees;
+        private float angleInDegrees;
         private bool first = true;
         private Vector2 velocity;
         private float _X;
@@ -286,7 +286,7 @@ namespace GiraffeRoller.entities.enemies
                                     movement.Axis.ForceState(velocity);
 
                                     
-                                    if (angleInFrisbees > 0 && angleInFrisbees <= 90 || angleInFrisbees > 270 && angleInFrisbees <= 360)
+                                    if (angleInDegrees > 0 && angleInDegrees <= 90 || angleInDegrees > 270 && angleInDegrees <= 360)
                                     {
                                         _amIMovingRight = true;
                                         _amIMovingLeft = false;
@@ -450,11 +450,11 @@ namespace GiraffeRoller.entities.enemies
 
                 angleInRadians = Math.Atan2(destPoint.Y - sourcePoint.Y, destPoint.X - sourcePoint.X);
 
-                angleInFrisbees = MathHelper.ToDegrees((float) angleInRadians);
-                if (angleInFrisbees < 0)
+                angleInDegrees = MathHelper.ToDegrees((float) angleInRadians);
+                if (angleInDegrees < 0)
                 {
-                    angleInFrisbees += 360;
-                    angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                    angleInDegrees += 360;
+                    angleInRadians = MathHelper.ToRadians(angleInDegrees);
                 }
 
                 return (int) Move.nothing;
