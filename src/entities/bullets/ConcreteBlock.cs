@@ -6,17 +6,17 @@ namespace GiraffeRoller.entities.bullets
 {
     internal class ConcreteBlock : Entity
     {
-        private Entity _destiny;
+        private Entity _destination;
         private Spritemap<string> _spriteMap;
         private double angleInRadians = Rand.Angle;
         private int life = 350;
         private bool shot;
 
-        public ConcreteBlock(float x, float y, Entity destiny)
+        public ConcreteBlock(float x, float y, Entity destination)
         {
             X = x;
             Y = y;
-            _destiny = destiny;
+            _destination = destination;
             _spriteMap = new Spritemap<string>("assets/gfx/objects/concreteBlock.png", 20, 20);
             _spriteMap.Add("spin", new[] {0, 1 , 2, 3}, 7, 7);
             SetHitbox(4, 4, Global.Type.CONCRETEBLOCK);
@@ -102,7 +102,7 @@ namespace GiraffeRoller.entities.bullets
         public void GetDirection()
         {
             //sourcePoint is xy where block is, destpoint is xy where where player is
-            var destPoint = new Point((int)_destiny.X + 20, (int)_destiny.Y + 40);
+            var destPoint = new Point((int)_destination.X + 20, (int)_destination.Y + 40);
             var sourcePoint = new Point((int) X, (int) Y);
             
             angleInRadians = Math.Atan2(sourcePoint.Y - destPoint.Y, sourcePoint.X - destPoint.X);

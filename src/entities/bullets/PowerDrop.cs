@@ -6,16 +6,16 @@ namespace GiraffeRoller.entities.bullets
 {
     internal class PowerDrop : Entity
     {
-        private Entity _destiny;
+        private Entity _destination;
         private Spritemap<string> _spriteMap;
         private double angleInRadians = Rand.Angle;
         private int life = 350;
 
-        public PowerDrop(float x, float y, Entity destiny)
+        public PowerDrop(float x, float y, Entity destination)
         {
             X = x;
             Y = y;
-            _destiny = destiny;
+            _destination = destination;
             _spriteMap = new Spritemap<string>("assets/gfx/objects/powerdrop.png", 10, 10);
             _spriteMap.Add("spin", new[] {0, 1}, 5, 5);
             SetHitbox(8, 8, Global.Type.WATERDROP);
@@ -88,7 +88,7 @@ namespace GiraffeRoller.entities.bullets
         public void GetDirection()
         {
             //sourcePoint is xy where drop is, destpoint is xy where where player is
-            var destPoint = new Point((int)_destiny.X + 20, (int)_destiny.Y + 40);
+            var destPoint = new Point((int)_destination.X + 20, (int)_destination.Y + 40);
             var sourcePoint = new Point((int) X, (int) Y);
             
             angleInRadians = Math.Atan2(sourcePoint.Y - destPoint.Y, sourcePoint.X - destPoint.X);

@@ -8,7 +8,7 @@ namespace GiraffeRoller.entities.bullets
 {
     internal class Rocket : Entity
     {
-        private Entity _destiny;
+        private Entity _destination;
         private Spritemap<string> _spriteMap;
         private Entity closestItem;
         private const int ScanTimerMax = 50;
@@ -20,11 +20,11 @@ namespace GiraffeRoller.entities.bullets
         private int scanAgain = ScanTimerMax;
         private int hitTimerMax = Rand.Int(100, 150);
 
-        public Rocket(float x, float y, Entity destiny)
+        public Rocket(float x, float y, Entity destination)
         {
             X = x;
             Y = y;
-            _destiny = destiny;
+            _destination = destination;
             _spriteMap = new Spritemap<string>("assets/gfx/objects/rocket.png", 30, 30);
             _spriteMap.Add("walkLeft", new[] {0, 1 , 2, 3}, 7, 7);
             _spriteMap.Add("walkRight", new[] {0, 1, 2, 3}, 7, 7);
@@ -202,7 +202,7 @@ namespace GiraffeRoller.entities.bullets
 
         public void GetDirection()
         {
-            var destPoint = new Point((int)_destiny.X + 20, (int)_destiny.Y + 40);
+            var destPoint = new Point((int)_destination.X + 20, (int)_destination.Y + 40);
             var sourcePoint = new Point((int) X, (int) Y);
 
             angleInRadians = Math.Atan2(sourcePoint.Y - destPoint.Y, sourcePoint.X - destPoint.X);

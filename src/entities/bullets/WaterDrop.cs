@@ -6,16 +6,16 @@ namespace GiraffeRoller.entities.bullets
 {
     internal class WaterDrop : Entity
     {
-        private Entity _destiny;
+        private Entity _destination;
         private Spritemap<string> _spriteMap;
         private double angleInRadians = Rand.Angle;
         private int life = 250;
 
-        public WaterDrop(float x, float y, Entity destiny)
+        public WaterDrop(float x, float y, Entity destination)
         {
             X = x;
             Y = y;
-            _destiny = destiny;
+            _destination = destination;
             _spriteMap = new Spritemap<string>("assets/gfx/objects/waterdrop.png", 10, 10);
             _spriteMap.Add("spin", new[] {0, 1 , 2, 3, 2, 1}, 5, 5);
             SetHitbox(4, 4, Global.Type.WATERDROP);
