@@ -672,7 +672,7 @@ namespace GiraffeRoller.ui
             Y = y;
             c = charToDisplay;
             x_ = x;
-            SetHitbox(5, 5, 4);
+            SetHitbox(5, 5, Global.Type.SMALLNUMBERS);
             sprite = new Spritemap<string>("assets/gfx/ui/SmallWhiteNumbers.png", 5, 5);
             addSprites();
             sprite.Play("12");

@@ -44,7 +44,7 @@ namespace GiraffeRoller.entities
             X = x;
             Y = y;
 
-            SetHitbox(130, 100, new int[] { 9 });
+            SetHitbox(130, 100, Global.Type.BOSS);
             Collider.X = -55; Collider.Y = -55;
             // Create our Axis Component
             Axis axis = Axis.CreateArrowKeys();
@@ -56,7 +56,7 @@ namespace GiraffeRoller.entities
             // what our Movement uses to collide with (grid colliders)
             movement.Collider = Collider;
             // The tags that stop our movement
-            movement.AddCollision(new int[] { 1 });
+            movement.AddCollision((int)Global.Type.SOLID);
 
             // Add our components to this entity.
             AddComponents(movement, axis);
@@ -145,7 +145,7 @@ namespace GiraffeRoller.entities
             
             if(Global.EventFourCanKillBoss)
             {
-                Collider hit = Collider.Collide(X, Y, 0);
+                Collider hit = Collider.Collide(X, Y, Global.Type.PLAYER);
                 if(hit != null)
                 {
                     if (Player.Charging && canHitBoss)

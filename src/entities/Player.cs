@@ -402,7 +402,7 @@ namespace GiraffeRoller.entities
             }
 
             //start charge check on collidable tile or spinning item
-            Collider collider = Collider.Collide(X, Y, 9);
+            Collider collider = Collider.Collide(X, Y, Global.Type.BOSS);
             if (collider != null)
             {
                 Global.StuckInLoop = true;

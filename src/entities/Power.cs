@@ -47,7 +47,7 @@ namespace GiraffeRoller.entities {
             }
 
             if (Global.EventTwoCanKillPower) {
-                Collider collider = this.Collider.Collide(this.X, this.Y, 0);
+                Collider collider = this.Collider.Collide(this.X, this.Y, Global.Type.PLAYER);
 
                 if (collider != null && Player.Charging && canHitPower) {
                     canHitPower = false;

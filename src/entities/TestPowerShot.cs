@@ -22,7 +22,7 @@ namespace GiraffeRoller.entities {
             X = x;
             Y = y;
             startingX = x; startingY = y;
-            SetHitbox(10, 10, 15);
+            SetHitbox(10, 10, Global.Type.WATERDROP);
             Collider.X = -5;
             Collider.Y = -5;
             _spriteMap = new Spritemap<String>("assets/gfx/objects/powerdrop.png", 10, 10);

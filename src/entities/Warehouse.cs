@@ -50,7 +50,7 @@ namespace GiraffeRoller.entities {
             }
 
             if (Global.EventThreeCanKillWarehouse) {
-                Collider collider = this.Collider.Collide(this.X, this.Y, 0);
+                Collider collider = this.Collider.Collide(this.X, this.Y, Global.Type.PLAYER);
 
                 if (collider != null && Player.Charging && canHitWarehouse) {
                     canHitWarehouse = false;

@@ -41,7 +41,7 @@ namespace GiraffeRoller.entities {
 
             }
 
-            Collider collider = this.Collider.Collide(this.X, this.Y, 0);
+            Collider collider = this.Collider.Collide(this.X, this.Y, Global.Type.PLAYER);
 
             if (collider != null && Player.Charging && canHitWater) {
                 canHitWater = false;

@@ -17,7 +17,7 @@ namespace GiraffeRoller.ui
             x_ = x;
             y_ = y;
 
-                SetHitbox(16,16,16);
+                SetHitbox(16,16,Global.Type.PLAYERHEALTH);
             // Create the spritemap. (texture, frameWidth, frameHeight)
             sprite = new Spritemap<string>(
                 "assets/gfx/ui/WhiteNumbers.png",

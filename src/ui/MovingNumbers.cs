@@ -27,7 +27,7 @@ namespace GiraffeRoller.ui
 			x_ = x;
 			y_ = y;
 
-            SetHitbox(16, 16, new int[] {2});
+            SetHitbox(16, 16, Global.Type.NUMBERS);
             sprite = new Spritemap<string>("assets/gfx/ui/WhiteNumbers.png", 10, 10);
             addSprites();
             sprite.Play("12");

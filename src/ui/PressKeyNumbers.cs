@@ -15,7 +15,7 @@ namespace GiraffeRoller.ui
             this.c = charToDisplay;
             x_ = x;
 
-                SetHitbox(16,16, 5);
+                SetHitbox(16,16, Global.Type.PRESSKEYNUMBERS);
             // Create the spritemap. (texture, frameWidth, frameHeight)
             sprite = new Spritemap<string>(
                 "assets/gfx/ui/WhiteNumbers.png",

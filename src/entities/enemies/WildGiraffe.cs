@@ -115,7 +115,7 @@ namespace GiraffeRoller.entities.enemies
                 else
                 {
                     donebouncing = false;
-                    var c = Collider.Collide(X,Y,1);
+                    var c = Collider.Collide(X,Y,Global.Type.SOLID);
                     
                     if (c != null)
                     {
@@ -173,7 +173,7 @@ namespace GiraffeRoller.entities.enemies
                         donebouncing = false;
                         _yo = 0f;
                             
-                        var c1 = Collider.Collide(X,Y,1);
+                        var c1 = Collider.Collide(X,Y,Global.Type.SOLID);
                     
                         if (c1 != null || X < 0 || X >= 1440 || Y < 0 || Y >= 960)
                         {
@@ -191,8 +191,8 @@ namespace GiraffeRoller.entities.enemies
                 
                 if ( AmICollidingWithMyFriends(Collider) && first )
                 {
-                    movement.RemoveCollision(7);
-                    if(!movement.CollisionsSolid.Contains(8)) movement.AddCollision(8);
+                    movement.RemoveCollision((int)Global.Type.WILDGIRAFFE);
+                    if(!movement.CollisionsSolid.Contains((int)Global.Type.RUNNINGWILDGIRAFFE)) movement.AddCollision((int)Global.Type.RUNNINGWILDGIRAFFE);
                     if (Timer % 34 == 0) angleInRadians = GetAngle(Rand.Float(0, 359));
                     Global.wildGiraffeSpeed = 0.1f;
                     GetVelocity(angleInRadians);
@@ -201,8 +201,8 @@ namespace GiraffeRoller.entities.enemies
                 else
                 {
                     movement.SpeedScale = 400;
-                    movement.RemoveCollision(8);
-                    if(!movement.CollisionsSolid.Contains(7)) movement.AddCollision(7);
+                    movement.RemoveCollision((int)Global.Type.RUNNINGWILDGIRAFFE);
+                    if(!movement.CollisionsSolid.Contains((int)Global.Type.WILDGIRAFFE)) movement.AddCollision((int)Global.Type.WILDGIRAFFE);
                     first = false;
                     if (isTimeToMove)
                     {
@@ -221,8 +221,8 @@ namespace GiraffeRoller.entities.enemies
                         
                         if (AmICollidingWithMyFriends(Collider))
                         {
-                            movement.RemoveCollision(7);
-                            if (!movement.CollisionsSolid.Contains(8)) movement.AddCollision(8);
+                            movement.RemoveCollision((int)Global.Type.WILDGIRAFFE);
+                            if (!movement.CollisionsSolid.Contains((int)Global.Type.RUNNINGWILDGIRAFFE)) movement.AddCollision((int)Global.Type.RUNNINGWILDGIRAFFE);
                             if (Timer % 34 == 0) angleInRadians = GetAngle(Rand.Float(0, 359));
                             Global.wildGiraffeSpeed = 0.2f;
                             GetVelocity(angleInRadians);
@@ -358,7 +358,7 @@ namespace GiraffeRoller.entities.enemies
                     else if (Y > 951) Y = -treshold;
                 }
                 
-                var c = Collider.Collide(X,Y,9);
+                var c = Collider.Collide(X,Y,Global.Type.BOSS);
             
                 if (c != null)
                 {
@@ -403,7 +403,7 @@ namespace GiraffeRoller.entities.enemies
         
         public bool AmICollidingWithMyFriends(Collider c)
         {
-            var c2 = c.Collide(X, Y, 7);
+            var c2 = c.Collide(X, Y, Global.Type.WILDGIRAFFE);
 
             if (c2 != null)
             {

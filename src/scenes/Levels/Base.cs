@@ -27,7 +27,7 @@ namespace GiraffeRoller.scenes.Levels
 
         public Base(float playerX, float playerY) : base(0, 0)
         {
-            grid = new GridCollider(_width, _height, 16, 16, new int[] { 1 });
+            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
             Entity gridEntity = new Entity(0, 0, null, grid);
             Add(gridEntity);
 

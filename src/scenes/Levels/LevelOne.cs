@@ -31,7 +31,7 @@ namespace GiraffeRoller.scenes.Levels
 
         public LevelOne(float playerX, float playerY) : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16, 1);
+            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
             Entity _gridEntity = new Entity(0, 0, collider: grid);
             Add(_gridEntity);
 

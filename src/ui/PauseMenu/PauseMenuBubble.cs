@@ -42,7 +42,7 @@ namespace GiraffeRoller.ui.PauseMenu
             X = x;
             Y = y;
 
-            SetHitbox(16, 16, 3);
+            SetHitbox(16, 16, Global.Type.MENUBUBBLE);
             _spriteMap = new Spritemap<string>("assets/gfx/ui/menububble.png", 16, 16);
             _spriteMap.Add("move", new int[] { 0 }, 1, 1);
             Graphic = _spriteMap;
