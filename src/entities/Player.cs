@@ -79,19 +79,19 @@ namespace GiraffeRoller.entities
         {
             base.UpdateFirst();
 
-            if (X > Scene.HalfWidth - xoffset && X < 1440 - Scene.HalfWidth - xoffset)
+            if (X > Scene.HalfWidth - xoffset && X < Global.MW - Scene.HalfWidth - xoffset)
                 Scene.CameraX = X - Scene.HalfWidth + xoffset;
             else if (X <= Scene.HalfWidth - xoffset) //left side
                 Scene.CameraX = 0;
-            else if (X >= 1440 - Scene.HalfWidth * 2)
-                Scene.CameraX = 1440 - Scene.HalfWidth * 2;
+            else if (X >= Global.MW - Scene.HalfWidth * 2)
+                Scene.CameraX = Global.MW - Scene.HalfWidth * 2;
 
-            if (Y > Scene.HalfHeight && Y < 960 - Scene.HalfHeight)
+            if (Y > Scene.HalfHeight && Y < Global.MH - Scene.HalfHeight)
                 Scene.CameraY = Y - Scene.HalfHeight;
             else if (Y <= Scene.HalfHeight) //top side
                 Scene.CameraY = 0;
-            else if (Y >= 960 - Scene.HalfHeight * 2)
-                Scene.CameraY = 960 - Scene.HalfHeight * 2;
+            else if (Y >= Global.MH - Scene.HalfHeight * 2)
+                Scene.CameraY = Global.MH - Scene.HalfHeight * 2;
         }
 
         public override void Update()

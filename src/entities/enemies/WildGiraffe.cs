@@ -106,7 +106,7 @@ namespace GiraffeRoller.entities.enemies
                     var angleInDegree = MathHelper.ToDegrees((float) radianAngle);
                     radianAngle = MathHelper.ToRadians(angleInDegree+90);
                 }
-                else if(X >= 1440)
+                else if(X >= Global.MW)
                 {
                     X -= 5;
                     var angleInDegree = MathHelper.ToDegrees((float) radianAngle);
@@ -175,7 +175,7 @@ namespace GiraffeRoller.entities.enemies
                             
                         var c1 = Collider.Collide(X,Y,Global.Type.SOLID);
                     
-                        if (c1 != null || X < 0 || X >= 1440 || Y < 0 || Y >= 960)
+                        if (c1 != null || X < 0 || X >= Global.MW || Y < 0 || Y >= Global.MH)
                         {
                             X += 0;
                         }

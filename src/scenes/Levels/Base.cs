@@ -16,10 +16,10 @@ namespace GiraffeRoller.scenes.Levels
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/Base.tmx");
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         bool _addGiraffesScoreMissing = false, isPowerMessageAdded = false, isWarehouseMessageAdded = false, isBossMessageAdded = false;
         bool _addGlobalUI = true;
@@ -27,7 +27,7 @@ namespace GiraffeRoller.scenes.Levels
 
         public Base(float playerX, float playerY) : base(0, 0)
         {
-            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Entity gridEntity = new Entity(0, 0, null, grid);
             Add(gridEntity);
 
@@ -142,7 +142,7 @@ namespace GiraffeRoller.scenes.Levels
         {
             base.Begin();
 
-            Global.cam.adjustToPlayer(1440, 960, Global.PlayerX, Global.PlayerY);
+            Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
         }
 
         public override void Update()

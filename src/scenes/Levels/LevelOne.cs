@@ -20,10 +20,10 @@ namespace GiraffeRoller.scenes.Levels
 
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         bool _addGiraffesScoreMissing;
         bool _addGlobalUI = true;
@@ -31,7 +31,7 @@ namespace GiraffeRoller.scenes.Levels
 
         public LevelOne(float playerX, float playerY) : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Entity _gridEntity = new Entity(0, 0, collider: grid);
             Add(_gridEntity);
 
@@ -99,10 +99,10 @@ namespace GiraffeRoller.scenes.Levels
 
             Add(Global.cam);
 
-            for (int i = 0; i < 300; i++) Add(new WildGiraffe(Rand.Int(16, 1440 - 16), Rand.Int(16, 960 - 32)));
+            for (int i = 0; i < 300; i++) Add(new WildGiraffe(Rand.Int(16, Global.MW - 16), Rand.Int(16, Global.MH - 32)));
 
-            for (int i = 0; i < 2_000; i++) Add(new YGrass(Rand.Int(-25, 1440 + 25), Rand.Int(-25, 960 + 25), Color.White, Rand.Float(0.5f, 2.5f), Rand.Int(-1, 6)));
-            for (int i = 0; i < 200; i++) Add(new STree(Rand.Int(-25, 1440 + 25), Rand.Int(-25, 960 + 25), Color.White, Rand.Float(0.5f, 2.5f), Rand.Int(-1, 6)));
+            for (int i = 0; i < 2_000; i++) Add(new YGrass(Rand.Int(-25, Global.MW + 25), Rand.Int(-25, Global.MH + 25), Color.White, Rand.Float(0.5f, 2.5f), Rand.Int(-1, 6)));
+            for (int i = 0; i < 200; i++) Add(new STree(Rand.Int(-25, Global.MW + 25), Rand.Int(-25, Global.MH + 25), Color.White, Rand.Float(0.5f, 2.5f), Rand.Int(-1, 6)));
 
             Add(new PausePerson());
         }
@@ -111,7 +111,7 @@ namespace GiraffeRoller.scenes.Levels
         {
             base.Begin();
             
-            Global.cam.adjustToPlayer(1440, 960, Global.PlayerX, Global.PlayerY);
+            Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
         }
 
         public override void Update()
