@@ -12,14 +12,12 @@ namespace GiraffeRoller.entities {
 
         public override void Update() {
             base.Update();
-            float worldX = X;
-            float worldY = Y;
 
             if (one) {
                 one = false;
                 int particles = 1;
                 for (int i = 0; i < particles; i++) {
-                    Scene.Add(new Particle(worldX, worldY, "assets/gfx/objects/particle.png", 100, 100) {
+                    Scene.Add(new Particle(X, Y, "assets/gfx/objects/particle.png", 100, 100) {
                         FrameCount = 9,
                         OffsetX = Rand.Float(-10, 10),
                         OffsetY = Rand.Float(-10, 10),
@@ -40,7 +38,7 @@ namespace GiraffeRoller.entities {
                 int explosionParticles = 1;
                 float startingAngle = Rand.Angle;
                 for (int i = 0; i < explosionParticles; i++) {
-                    Scene.Add(new Particle(worldX, worldY, "assets/gfx/objects/particle.png", 100, 100) {
+                    Scene.Add(new Particle(X, Y, "assets/gfx/objects/particle.png", 100, 100) {
                         FrameCount = 6,
                         SpeedDir = ((360f / explosionParticles) * i) + startingAngle,
                         SpeedLen = 3.0f,
@@ -58,7 +56,7 @@ namespace GiraffeRoller.entities {
 
 
                 float exAngle = Rand.Angle;
-                Scene.Add(new Particle(worldX, worldY, "assets/gfx/objects/particle.png", 200, 50) {
+                Scene.Add(new Particle(X, Y, "assets/gfx/objects/particle.png", 200, 50) {
                     FrameCount = 4,
                     OriginX = 0.0f,
                     OriginY = 20.0f,

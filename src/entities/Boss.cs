@@ -495,9 +495,9 @@ namespace GiraffeRoller.entities
 
         public void GetRealDirection(int destX, int destY, int sourceX, int sourceY)
         {
-            Point sPoint = new Point((int)sourceX, (int)sourceY);
+            Point sPoint = new Point(sourceX, sourceY);
 
-            Point dPoint = new Point((int)destX, (int)destY);
+            Point dPoint = new Point(destX, destY);
 
             angleInRadians = Math.Atan2(dPoint.Y - sPoint.Y, dPoint.X - sPoint.X);
             float angle = MathHelper.ToDegrees((float)angleInRadians);
@@ -511,8 +511,6 @@ namespace GiraffeRoller.entities
 
         private void GetVelocity(double originalAngle)
         {
-            int currentAngle = (int)MathHelper.ToDegrees((float)originalAngle);
-
             _X = _grappleDragSpeed * (float)Math.Cos(originalAngle);
             _Y = _grappleDragSpeed * (float)Math.Sin(originalAngle);
 
