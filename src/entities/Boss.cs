@@ -19,9 +19,9 @@ namespace GiraffeRoller.entities
         float _grappleDragSpeed = 9;
         Vector2 velocity;
 
-        const float player2aiSpeedMax = 4;
+        const float chaseSpeedMax = 4;
         const float bossFightSpeedMax = 1;
-        float player2aiSpeed = player2aiSpeedMax, closestDistanceItem = 3650;
+        float chaseSpeed = chaseSpeedMax, closestDistanceItem = 3650;
         bool isSeekingTarget = true;
         Entity closestItem = null;
         double angleInRadians = 1;
@@ -245,14 +245,14 @@ namespace GiraffeRoller.entities
                 if (!AmICloseEnoughToPlayer())
                 {
                     if (!Global.StuckInLoop)
-                        player2aiSpeed += 0.01f;
+                        chaseSpeed += 0.01f;
                     else if (Global.EventFourCanKillBoss)
-                        player2aiSpeed = bossFightSpeedMax;
+                        chaseSpeed = bossFightSpeedMax;
                     else
-                        player2aiSpeed = player2aiSpeedMax;
+                        chaseSpeed = chaseSpeedMax;
 
-                    X -= player2aiSpeed * (float)Math.Cos(angleInRadians);
-                    Y -= player2aiSpeed * (float)Math.Sin(angleInRadians);
+                    X -= chaseSpeed * (float)Math.Cos(angleInRadians);
+                    Y -= chaseSpeed * (float)Math.Sin(angleInRadians);
 
                     if (Global.EventFourCanKillBoss)
                     {
@@ -260,8 +260,8 @@ namespace GiraffeRoller.entities
                         {
                             timer = Timer + Rand.Int(1, 80);
 
-                            List<Player> yGrasses = GetEntities<Player>();
-                            foreach (Player item in yGrasses)
+                            List<Player> players = GetEntities<Player>();
+                            foreach (Player item in players)
                             {
                                 float dist = Util.Distance(this, item);
                                 if (dist <= closestDistanceItem)
@@ -377,11 +377,11 @@ namespace GiraffeRoller.entities
             {
                 if(!AmICloseEnoughToPlayer())
                 {
-                    player2aiSpeed = player2aiSpeedMax;
+                    chaseSpeed = chaseSpeedMax;
                     
 
-                    X -= player2aiSpeed * (float)Math.Cos(angleInRadians);
-                    Y -= player2aiSpeed * (float)Math.Sin(angleInRadians);
+                    X -= chaseSpeed * (float)Math.Cos(angleInRadians);
+                    Y -= chaseSpeed * (float)Math.Sin(angleInRadians);
 
                     if (X >= closestItem.X) // MOVE LEFT
                     {

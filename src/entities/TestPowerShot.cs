@@ -99,9 +99,9 @@ namespace GiraffeRoller.entities {
             }
 
             Collider collideWithWildGiraffe = this.Collider.Collide((int)this.X, (int)this.Y, Global.Type.WILDGIRAFFE);
-            Collider collideWithWildGiraffeInBridge = this.Collider.Collide((int)this.X, (int)this.Y, Global.Type.RUNNINGWILDGIRAFFE);
-            if (collideWithWildGiraffe != null || collideWithWildGiraffeInBridge != null) {
-                WildGiraffe wildGiraffe = (WildGiraffe)(collideWithWildGiraffe ?? collideWithWildGiraffeInBridge).Entity;
+            Collider collideWithRunningWildGiraffe = this.Collider.Collide((int)this.X, (int)this.Y, Global.Type.RUNNINGWILDGIRAFFE);
+            if (collideWithWildGiraffe != null || collideWithRunningWildGiraffe != null) {
+                WildGiraffe wildGiraffe = (WildGiraffe)(collideWithWildGiraffe ?? collideWithRunningWildGiraffe).Entity;
                 
                 wildGiraffe.Health --;
 

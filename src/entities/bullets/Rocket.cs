@@ -130,10 +130,10 @@ namespace GiraffeRoller.entities.bullets
             List<Player> items = GetEntities<Player>();
             foreach (var item in items)
             {
-                var tempClosestItem = Util.Distance(this, item);
-                if (tempClosestItem <= closestDistanceItem)
+                var distance = Util.Distance(this, item);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = tempClosestItem;
+                    closestDistanceItem = distance;
                     closestItem = item;
                 }
             }
