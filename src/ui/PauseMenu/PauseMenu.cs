@@ -44,10 +44,10 @@ namespace GiraffeRoller.ui.PauseMenu
 
         public void Destroy()
         {
-            List<PauseMenuNumbers> PauseMenuNumber = Scene.GetEntities<PauseMenuNumbers>();
-            foreach (PauseMenuNumbers SelectorA in PauseMenuNumber)
+            List<PauseMenuNumbers> pauseMenuNumbers = Scene.GetEntities<PauseMenuNumbers>();
+            foreach (PauseMenuNumbers pauseMenuNumber in pauseMenuNumbers)
             {
-                SelectorA.RemoveSelf();
+                pauseMenuNumber.RemoveSelf();
             }
             IsDestroy = false;
 
@@ -98,10 +98,10 @@ namespace GiraffeRoller.ui.PauseMenu
 
         public void Destroy()
         {
-            List<PauseMenuNumbers> PauseMenuNumber = Scene.GetEntities<PauseMenuNumbers>();
-            foreach(PauseMenuNumbers SelectorA in PauseMenuNumber)
+            List<PauseMenuNumbers> pauseMenuNumbers = Scene.GetEntities<PauseMenuNumbers>();
+            foreach(PauseMenuNumbers pauseMenuNumber in pauseMenuNumbers)
             {
-                SelectorA.RemoveSelf();
+                pauseMenuNumber.RemoveSelf();
             }
             IsDestroy = false;
 
