@@ -23,10 +23,10 @@ namespace GiraffeRoller.ui.PauseMenu
         private bool _keyPressed;
         private string _controlType;
 
-        private Session _cp;
-        private Session _fake;
-        private string _b;
-        private string _c;
+        private Session _playerSession;
+        private Session _pausePersonSession;
+        private string _playerPrefix;
+        private string _pausePersonPrefix;
         private int _joystickNumber;
 
         private bool _isChangingStart;
@@ -428,50 +428,50 @@ namespace GiraffeRoller.ui.PauseMenu
         {
             if (player == 1)
             {
-                _cp = Global.PlayerSession;
-                _fake = Global.PausePersonSession;
+                _playerSession = Global.PlayerSession;
+                _pausePersonSession = Global.PausePersonSession;
 
-                _fake.Data.Import("", true);
-                _cp.Data.Import("", true);
+                _pausePersonSession.Data.Import("", true);
+                _playerSession.Data.Import("", true);
 
-                _cp.Data.SetData("P1Up", "Key.W");
-                _fake.Data.SetData("PPUp", "Key.W");
+                _playerSession.Data.SetData("P1Up", "Key.W");
+                _pausePersonSession.Data.SetData("PPUp", "Key.W");
 
-                _cp.Data.SetData("P1Down", "Key.S");
-                _fake.Data.SetData("PPDown", "Key.S");
+                _playerSession.Data.SetData("P1Down", "Key.S");
+                _pausePersonSession.Data.SetData("PPDown", "Key.S");
 
-                _cp.Data.SetData("P1Left", "Key.A");
-                _fake.Data.SetData("PPLeft", "Key.A");
+                _playerSession.Data.SetData("P1Left", "Key.A");
+                _pausePersonSession.Data.SetData("PPLeft", "Key.A");
 
-                _cp.Data.SetData("P1Right", "Key.D");
-                _fake.Data.SetData("PPRight", "Key.D");
+                _playerSession.Data.SetData("P1Right", "Key.D");
+                _pausePersonSession.Data.SetData("PPRight", "Key.D");
 
-                _cp.Data.SetData("P1Fire", "Key.Z");
-                _fake.Data.SetData("PPFire", "Key.Z");
+                _playerSession.Data.SetData("P1Fire", "Key.Z");
+                _pausePersonSession.Data.SetData("PPFire", "Key.Z");
 
-                _cp.Data.SetData("P1Jump", "Key.X");
-                _fake.Data.SetData("PPJump", "Key.X");
+                _playerSession.Data.SetData("P1Jump", "Key.X");
+                _pausePersonSession.Data.SetData("PPJump", "Key.X");
 
-                _cp.Data.SetData("P1Start", "Key.Return");
-                _fake.Data.SetData("PPStart", "Key.Return");
+                _playerSession.Data.SetData("P1Start", "Key.Return");
+                _pausePersonSession.Data.SetData("PPStart", "Key.Return");
 
-                _cp.Data.SetData("P1Mute", "Key.M");
-                _fake.Data.SetData("PPMute", "Key.M");
+                _playerSession.Data.SetData("P1Mute", "Key.M");
+                _pausePersonSession.Data.SetData("PPMute", "Key.M");
 
-                _cp.Data.SetData("P1Testing", "Key.R");
-                _fake.Data.SetData("PPTesting", "Key.R");
+                _playerSession.Data.SetData("P1Testing", "Key.R");
+                _pausePersonSession.Data.SetData("PPTesting", "Key.R");
 
-                _cp.Data.SetData("P1Testing2", "Key.Q");
-                _fake.Data.SetData("PPTesting2", "Key.Q");
+                _playerSession.Data.SetData("P1Testing2", "Key.Q");
+                _pausePersonSession.Data.SetData("PPTesting2", "Key.Q");
 
-                _cp.Data.SetData("P1Escape", "Key.Escape");
-                _fake.Data.SetData("PPEscape", "Key.Escape");
+                _playerSession.Data.SetData("P1Escape", "Key.Escape");
+                _pausePersonSession.Data.SetData("PPEscape", "Key.Escape");
 
-                _cp.Data.SetData("P1JoystickNumber", "0");
-                _fake.Data.SetData("PPJoystickNumber", "0");
+                _playerSession.Data.SetData("P1JoystickNumber", "0");
+                _pausePersonSession.Data.SetData("PPJoystickNumber", "0");
 
-                _cp.Data.Export("");
-                _fake.Data.Export("");
+                _playerSession.Data.Export("");
+                _pausePersonSession.Data.Export("");
 
                 Global.PlayerSession.Controller.Button("P1Up").Clear();
                 Global.PlayerSession.Controller.Button("P1Up").AddKey(Key.W);
@@ -613,54 +613,54 @@ namespace GiraffeRoller.ui.PauseMenu
         {
             if (player == 1)
             {
-                _cp = Global.PlayerSession;
-                _b = "P1";
-                _fake = Global.PausePersonSession;
-                _c = "PP";
-                _fake.Data.Import("", true);
+                _playerSession = Global.PlayerSession;
+                _playerPrefix = "P1";
+                _pausePersonSession = Global.PausePersonSession;
+                _pausePersonPrefix = "PP";
+                _pausePersonSession.Data.Import("", true);
             }
             else
                 return; // only player one has a session to save the binding to
             
-            _cp.Data.Import("", true);
+            _playerSession.Data.Import("", true);
             if (_controlType == "joystickButton")
             {
 
-                _cp.Data.SetData(_b + controlToUpdate, GetProperJoystickButtonValue());
-                _cp.Data.SetData(_b + "JoystickNumber", _joystickNumber);
+                _playerSession.Data.SetData(_playerPrefix + controlToUpdate, GetProperJoystickButtonValue());
+                _playerSession.Data.SetData(_playerPrefix + "JoystickNumber", _joystickNumber);
                 if(player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, GetProperJoystickButtonValue());
-                    _fake.Data.SetData(_c + "JoystickNumber", _joystickNumber);
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + controlToUpdate, GetProperJoystickButtonValue());
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + "JoystickNumber", _joystickNumber);
                 }
             }
             if (_controlType == "joystickAxis")
             {
 
-                _cp.Data.SetData(_b + controlToUpdate, GetProperJoystickAxisValue());
-                _cp.Data.SetData(_b + "JoystickNumber", _joystickNumber);
+                _playerSession.Data.SetData(_playerPrefix + controlToUpdate, GetProperJoystickAxisValue());
+                _playerSession.Data.SetData(_playerPrefix + "JoystickNumber", _joystickNumber);
                 if (player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, GetProperJoystickAxisValue());
-                    _fake.Data.SetData(_c + "JoystickNumber", _joystickNumber);
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + controlToUpdate, GetProperJoystickAxisValue());
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + "JoystickNumber", _joystickNumber);
                 }
             }
             if (_controlType == "key")
             {
-                _cp.Data.SetData(_b + controlToUpdate, "Key." + _key);
+                _playerSession.Data.SetData(_playerPrefix + controlToUpdate, "Key." + _key);
                 if (player == 1)
-                    _fake.Data.SetData(_c + controlToUpdate, "Key." + _key);
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + controlToUpdate, "Key." + _key);
             }
             if (_controlType == "mouse")
             {
-                _cp.Data.SetData(_b + controlToUpdate, "MouseButton." + _mouseButton);
+                _playerSession.Data.SetData(_playerPrefix + controlToUpdate, "MouseButton." + _mouseButton);
                 if (player == 1)
-                    _fake.Data.SetData(_c + controlToUpdate, "MouseButton." + _mouseButton);
+                    _pausePersonSession.Data.SetData(_pausePersonPrefix + controlToUpdate, "MouseButton." + _mouseButton);
             }
 
-            _cp.Data.Export("");
+            _playerSession.Data.Export("");
             if (player == 1)
-                _fake.Data.Export("");
+                _pausePersonSession.Data.Export("");
 
             if (_controlType == "joystickButton")
             {
@@ -668,8 +668,8 @@ namespace GiraffeRoller.ui.PauseMenu
                 {
                     string j = GetProperJoystickButtonValue();
 
-                    Session cp = Global.PlayerSession;
-                    Session f = Global.PausePersonSession; // f is for the fake entity who shares similar control data as the true session
+                    Session playerSession = Global.PlayerSession;
+                    Session pausePersonSession = Global.PausePersonSession; // the pause person is the fake entity who shares similar control data as the true session
 
                     if (_joystickNumber == 0)
                     {
@@ -677,131 +677,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController = new ControllerXbox360(0);
                         if (j == "JoyButtonA")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.A);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.A);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.A);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.A);
                         }
                         if (j == "JoyButtonB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.B);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.B);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.B);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.B);
                         }
                         if (j == "JoyButtonX")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.X);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.X);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.X);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.X);
                         }
                         if (j == "JoyButtonY")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Y);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Y);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Y);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Y);
                         }
                         if (j == "JoyButtonLB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LB);
                         }
                         if (j == "JoyButtonRB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RB);
                         }
                         if (j == "JoyButtonBack")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Back);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Back);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Back);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Back);
                         }
                         if (j == "JoyButtonStart")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Start);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Start);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Start);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Start);
                         }
                         if (j == "JoyButtonLSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LeftStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LeftStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LeftStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LeftStickClick);
                         }
                         if (j == "JoyButtonRSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RightStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RightStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RightStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RightStickClick);
                         }
                         if (j == "JoyButton10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button10);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button10);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button10);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button10);
                         }
                         if (j == "JoyButton11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button11);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button11);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button11);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button11);
                         }
                         if (j == "JoyButton12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button12);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button12);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button12);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button12);
                         }
                         if (j == "JoyButton13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button13);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button13);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button13);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button13);
                         }
                         if (j == "JoyButton14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button14);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button14);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button14);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button14);
                         }
                         if (j == "JoyButton15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Button15);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Button15);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Button15);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Button15);
                         }
                     }
                     else if (_joystickNumber == 1)
@@ -810,131 +810,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController2 = new ControllerXbox360(1);
                         if (j == "JoyButtonA")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.A);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.A);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.A);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.A);
                         }
                         if (j == "JoyButtonB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.B);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.B);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.B);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.B);
                         }
                         if (j == "JoyButtonX")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.X);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.X);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.X);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.X);
                         }
                         if (j == "JoyButtonY")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Y);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Y);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Y);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Y);
                         }
                         if (j == "JoyButtonLB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LB);
                         }
                         if (j == "JoyButtonRB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RB);
                         }
                         if (j == "JoyButtonBack")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Back);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Back);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Back);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Back);
                         }
                         if (j == "JoyButtonStart")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Start);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Start);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Start);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Start);
                         }
                         if (j == "JoyButtonLSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LeftStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LeftStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LeftStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LeftStickClick);
                         }
                         if (j == "JoyButtonRSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RightStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RightStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RightStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RightStickClick);
                         }
                         if (j == "JoyButton10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button10);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button10);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button10);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button10);
                         }
                         if (j == "JoyButton11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button11);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button11);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button11);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button11);
                         }
                         if (j == "JoyButton12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button12);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button12);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button12);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button12);
                         }
                         if (j == "JoyButton13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button13);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button13);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button13);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button13);
                         }
                         if (j == "JoyButton14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button14);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button14);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button14);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button14);
                         }
                         if (j == "JoyButton15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Button15);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button15);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Button15);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Button15);
                         }
                     }
                     else if (_joystickNumber == 2)
@@ -943,131 +943,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController3 = new ControllerXbox360(2);
                         if (j == "JoyButtonA")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.A);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.A);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.A);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.A);
                         }
                         if (j == "JoyButtonB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.B);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.B);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.B);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.B);
                         }
                         if (j == "JoyButtonX")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.X);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.X);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.X);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.X);
                         }
                         if (j == "JoyButtonY")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Y);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Y);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Y);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Y);
                         }
                         if (j == "JoyButtonLB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LB);
                         }
                         if (j == "JoyButtonRB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RB);
                         }
                         if (j == "JoyButtonBack")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Back);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Back);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Back);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Back);
                         }
                         if (j == "JoyButtonStart")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Start);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Start);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Start);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Start);
                         }
                         if (j == "JoyButtonLSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LeftStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LeftStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LeftStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LeftStickClick);
                         }
                         if (j == "JoyButtonRSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RightStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RightStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RightStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RightStickClick);
                         }
                         if (j == "JoyButton10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button10);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button10);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button10);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button10);
                         }
                         if (j == "JoyButton11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button11);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button11);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button11);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button11);
                         }
                         if (j == "JoyButton12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button12);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button12);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button12);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button12);
                         }
                         if (j == "JoyButton13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button13);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button13);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button13);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button13);
                         }
                         if (j == "JoyButton14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button14);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button14);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button14);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button14);
                         }
                         if (j == "JoyButton15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Button15);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button15);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Button15);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Button15);
                         }
                     }
                     else if (_joystickNumber == 3)
@@ -1076,131 +1076,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController4 = new ControllerXbox360(3);
                         if (j == "JoyButtonA")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.A);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.A);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.A);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.A);
                         }
                         if (j == "JoyButtonB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.B);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.B);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.B);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.B);
                         }
                         if (j == "JoyButtonX")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.X);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.X);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.X);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.X);
                         }
                         if (j == "JoyButtonY")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Y);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Y);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Y);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Y);
                         }
                         if (j == "JoyButtonLB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LB);
                         }
                         if (j == "JoyButtonRB")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RB);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RB);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RB);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RB);
                         }
                         if (j == "JoyButtonBack")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Back);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Back);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Back);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Back);
                         }
                         if (j == "JoyButtonStart")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Start);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Start);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Start);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Start);
                         }
                         if (j == "JoyButtonLSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LeftStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LeftStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LeftStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LeftStickClick);
                         }
                         if (j == "JoyButtonRSC")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RightStickClick);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RightStickClick);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RightStickClick);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RightStickClick);
                         }
                         if (j == "JoyButton10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button10);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button10);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button10);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button10);
                         }
                         if (j == "JoyButton11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button11);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button11);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button11);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button11);
                         }
                         if (j == "JoyButton12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button12);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button12);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button12);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button12);
                         }
                         if (j == "JoyButton13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button13);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button13);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button13);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button13);
                         }
                         if (j == "JoyButton14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button14);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button14);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button14);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button14);
                         }
                         if (j == "JoyButton15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Button15);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button15);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Button15);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Button15);
                         }
                     }
                     Global.IsPlayerOneAxisReset = true;
@@ -1212,8 +1212,8 @@ namespace GiraffeRoller.ui.PauseMenu
                 {
                     string a = GetProperJoystickAxisValue();
 
-                    Session cp = Global.PlayerSession;
-                    Session f = Global.PausePersonSession;
+                    Session playerSession = Global.PlayerSession;
+                    Session pausePersonSession = Global.PausePersonSession;
 
                     if (_joystickNumber == 0)
                     {
@@ -1221,131 +1221,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController = new ControllerXbox360(0);
                         if (a == "JoyAxis0")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RSRight);
                         }
                         if (a == "JoyAxis1")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RSLeft);
                         }
                         if (a == "JoyAxis2")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RSDown);
                         }
                         if (a == "JoyAxis3")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RSUp);
                         }
                         if (a == "JoyAxis4")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LT);
                         }
                         if (a == "JoyAxis5")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.RT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.RT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.RT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.RT);
                         }
                         if (a == "JoyAxis6")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LSRight);
                         }
                         if (a == "JoyAxis7")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LSLeft);
                         }
                         if (a == "JoyAxis8")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LSDown);
                         }
                         if (a == "JoyAxis9")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.LSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.LSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.LSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.LSUp);
                         }
                         if (a == "JoyAxis10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Vlt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Vlt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Vlt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Vlt);
                         }
                         if (a == "JoyAxis11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.Vrt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.Vrt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.Vrt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.Vrt);
                         }
                         if (a == "JoyAxis12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.PovRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.PovRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.PovRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.PovRight);
                         }
                         if (a == "JoyAxis13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.PovLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.PovLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.PovLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.PovLeft);
                         }
                         if (a == "JoyAxis14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.PovDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.PovDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.PovDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.PovDown);
                         }
                         if (a == "JoyAxis15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController.PovUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController.PovUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController.PovUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController.PovUp);
                         }
                     }
                     else if (_joystickNumber == 1)
@@ -1354,131 +1354,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController2 = new ControllerXbox360(1);
                         if (a == "JoyAxis0")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSRight);
                         }
                         if (a == "JoyAxis1")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSLeft);
                         }
                         if (a == "JoyAxis2")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSDown);
                         }
                         if (a == "JoyAxis3")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RSUp);
                         }
                         if (a == "JoyAxis4")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LT);
                         }
                         if (a == "JoyAxis5")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.RT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.RT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.RT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.RT);
                         }
                         if (a == "JoyAxis6")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSRight);
                         }
                         if (a == "JoyAxis7")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSLeft);
                         }
                         if (a == "JoyAxis8")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSDown);
                         }
                         if (a == "JoyAxis9")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.LSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.LSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.LSUp);
                         }
                         if (a == "JoyAxis10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Vlt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Vlt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Vlt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Vlt);
                         }
                         if (a == "JoyAxis11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.Vrt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.Vrt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.Vrt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.Vrt);
                         }
                         if (a == "JoyAxis12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.PovRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.PovRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovRight);
                         }
                         if (a == "JoyAxis13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.PovLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.PovLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovLeft);
                         }
                         if (a == "JoyAxis14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.PovDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.PovDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovDown);
                         }
                         if (a == "JoyAxis15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController2.PovUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController2.PovUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController2.PovUp);
                         }
                     }
                     else if (_joystickNumber == 2)
@@ -1487,131 +1487,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController3 = new ControllerXbox360(2);
                         if (a == "JoyAxis0")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSRight);
                         }
                         if (a == "JoyAxis1")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSLeft);
                         }
                         if (a == "JoyAxis2")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSDown);
                         }
                         if (a == "JoyAxis3")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RSUp);
                         }
                         if (a == "JoyAxis4")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LT);
                         }
                         if (a == "JoyAxis5")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.RT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.RT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.RT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.RT);
                         }
                         if (a == "JoyAxis6")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSRight);
                         }
                         if (a == "JoyAxis7")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSLeft);
                         }
                         if (a == "JoyAxis8")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSDown);
                         }
                         if (a == "JoyAxis9")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.LSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.LSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.LSUp);
                         }
                         if (a == "JoyAxis10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Vlt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Vlt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Vlt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Vlt);
                         }
                         if (a == "JoyAxis11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.Vrt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.Vrt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.Vrt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.Vrt);
                         }
                         if (a == "JoyAxis12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.PovRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.PovRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovRight);
                         }
                         if (a == "JoyAxis13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.PovLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.PovLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovLeft);
                         }
                         if (a == "JoyAxis14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.PovDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.PovDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovDown);
                         }
                         if (a == "JoyAxis15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController3.PovUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController3.PovUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController3.PovUp);
                         }
                     }
                     else if (_joystickNumber == 3)
@@ -1620,131 +1620,131 @@ namespace GiraffeRoller.ui.PauseMenu
                             Global.xBoxController4 = new ControllerXbox360(3);
                         if (a == "JoyAxis0")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSRight);
                         }
                         if (a == "JoyAxis1")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSLeft);
                         }
                         if (a == "JoyAxis2")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSDown);
                         }
                         if (a == "JoyAxis3")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RSUp);
                         }
                         if (a == "JoyAxis4")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LT);
                         }
                         if (a == "JoyAxis5")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.RT);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.RT);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.RT);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.RT);
                         }
                         if (a == "JoyAxis6")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LSRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LSRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSRight);
                         }
                         if (a == "JoyAxis7")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LSLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LSLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSLeft);
                         }
                         if (a == "JoyAxis8")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LSDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LSDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSDown);
                         }
                         if (a == "JoyAxis9")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.LSUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.LSUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.LSUp);
                         }
                         if (a == "JoyAxis10")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Vlt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Vlt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Vlt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Vlt);
                         }
                         if (a == "JoyAxis11")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.Vrt);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.Vrt);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.Vrt);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.Vrt);
                         }
                         if (a == "JoyAxis12")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.PovRight);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovRight);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.PovRight);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovRight);
                         }
                         if (a == "JoyAxis13")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.PovLeft);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovLeft);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.PovLeft);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovLeft);
                         }
                         if (a == "JoyAxis14")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.PovDown);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovDown);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.PovDown);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovDown);
                         }
                         if (a == "JoyAxis15")
                         {
-                            cp.Controller.Button(_b + controlToUpdate).Clear();
-                            cp.Controller.Button(_b + controlToUpdate).AddButton(Global.xBoxController4.PovUp);
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                            playerSession.Controller.Button(_playerPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovUp);
 
-                            f.Controller.Button(_c + controlToUpdate).Clear();
-                            f.Controller.Button(_c + controlToUpdate).AddButton(Global.xBoxController4.PovUp);
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                            pausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddButton(Global.xBoxController4.PovUp);
                         }
                     }
                     Global.IsPlayerOneAxisReset = true;
@@ -1754,11 +1754,11 @@ namespace GiraffeRoller.ui.PauseMenu
             {
                 if (player == 1)
                 {
-                    Global.PlayerSession.Controller.Button(_b + controlToUpdate).Clear();
-                    Global.PlayerSession.Controller.Button(_b + controlToUpdate).AddKey(_key);
+                    Global.PlayerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                    Global.PlayerSession.Controller.Button(_playerPrefix + controlToUpdate).AddKey(_key);
 
-                    Global.PausePersonSession.Controller.Button(_c + controlToUpdate).Clear();
-                    Global.PausePersonSession.Controller.Button(_c + controlToUpdate).AddKey(_key);
+                    Global.PausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                    Global.PausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddKey(_key);
 
                     Global.IsPlayerOneAxisReset = true;
                 }
@@ -1767,11 +1767,11 @@ namespace GiraffeRoller.ui.PauseMenu
             {
                 if (player == 1)
                 {
-                    Global.PlayerSession.Controller.Button(_b + controlToUpdate).Clear();
-                    Global.PlayerSession.Controller.Button(_b + controlToUpdate).AddMouseButton(_mouseButton);
+                    Global.PlayerSession.Controller.Button(_playerPrefix + controlToUpdate).Clear();
+                    Global.PlayerSession.Controller.Button(_playerPrefix + controlToUpdate).AddMouseButton(_mouseButton);
 
-                    Global.PausePersonSession.Controller.Button(_c + controlToUpdate).Clear();
-                    Global.PausePersonSession.Controller.Button(_c + controlToUpdate).AddMouseButton(_mouseButton);
+                    Global.PausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).Clear();
+                    Global.PausePersonSession.Controller.Button(_pausePersonPrefix + controlToUpdate).AddMouseButton(_mouseButton);
 
                     Global.IsPlayerOneAxisReset = true;
                 }
