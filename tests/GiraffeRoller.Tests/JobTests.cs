@@ -214,6 +214,10 @@ namespace GiraffeRoller.Tests
             // while a key is awaited, Escape and Start are bound, not obeyed
             Play.Keys("Escape", "S", "Return", "Return", "wait 6", "Escape", "wait 12");
             Assert.Contains("P1Up=Key.Escape", File.ReadAllLines("Player.txt"));
+            // also when the rebind begins a few frames after the last binding
+            Play.Keys("Return", "wait 6", "J", "wait 2", "Return", "wait 6", "Escape", "wait 12");
+            Assert.Contains("P1Up=Key.Escape", File.ReadAllLines("Player.txt"));
+            Assert.NotNull(Play.One<PauseMenuControlOptions>());
             Play.Keys("Return", "wait 6", "Return", "wait 12", "J", "wait 2");
             Assert.Contains("P1Up=Key.Return", File.ReadAllLines("Player.txt"));
         }

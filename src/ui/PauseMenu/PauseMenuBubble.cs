@@ -558,6 +558,8 @@ namespace GiraffeRoller.ui.PauseMenu
             // while a key is awaited, Escape and Start are keys like any other
             IsChangingEscape = true;
             _isChangingStart = true;
+            _changeEscapeToFalse = false;
+            _changeStartToFalse = false;
             _key = (Key)(-1);
             for (int i = 0; i < Input.JoysticksConnected; i++)
             {
