@@ -164,8 +164,8 @@ namespace GiraffeRoller.Utility
                     {
                         if (c != 1)
                         {
-                            if (c.ToString().Length > 1)
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                            if ((c - 1).ToString().Length > 1)
+                                sound = sound.Remove(sound.Length - 2);
                             else
                                 sound = sound.TrimEnd(sound[sound.Length - 1]);
                         }

@@ -65,6 +65,7 @@ namespace GiraffeRoller.entities
             chargedMovement.AddCollision((int)Global.Type.SOLID);
             chargedMovement.SpeedScale = chargedSpeedMax;
             chargedMovement.Freeze = true;
+            Charging = false; // a new player starts walking, not charging
 
             AddComponents(movement, _axis, chargedMovement, chargedMovement.Axis);
         }

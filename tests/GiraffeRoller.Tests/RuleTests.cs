@@ -34,6 +34,10 @@ namespace GiraffeRoller.Tests
             SoundManager.PlayRequestedSound("_blip", 0.5f);
             Assert.Equal(0.5f, blip.Volume);
             Assert.Equal(0.48f, blip1.Volume, 3);
+
+            for (int i = 0; i < 12; i++)
+                SoundManager.PlayRequestedSound("_giraffeDying");
+            Assert.True(SoundManager.sounds["_giraffeDying10"].IsPlaying && SoundManager.sounds["_giraffeDying11"].IsPlaying);
         }
 
         [Theory]
@@ -165,6 +169,7 @@ namespace GiraffeRoller.Tests
             Play.Start(() => new LevelOne(720, 480));
             Play.Keys("wait 1");
             Global.StuckInLoop = true;
+            Play.Keys("Z");
             Global.player.X = 1440;
             Global.player.Y = 300;
 
@@ -172,6 +177,8 @@ namespace GiraffeRoller.Tests
             Play.Keys("wait 1");
             Assert.Equal(9, Global.player.X, 0);
             Assert.Equal(300, Global.player.Y, 0);
+            Play.Keys("Z");
+            Assert.True(Player.Charging); // a charge begins anew, not a stop
         }
 
         [Fact]
@@ -189,6 +196,12 @@ namespace GiraffeRoller.Tests
             Play.Keys("wait 2");
             Assert.Equal(1000 - 15, Global.PlayerHealth);
             Assert.Equal(-2, Global.Score);
+
+            var bystander = scene.Add(new WildGiraffe(300, 300)); // a drop that hits the player is spent
+            var health = bystander.Health;
+            scene.Add(new WaterDrop(300, 300, player));
+            Play.Keys("wait 2");
+            Assert.Equal(health, bystander.Health);
 
             Play.Keys("wait 400"); // it bounces as it dies, and goes on walking while it does
             Assert.Null(giraffe.Scene);

@@ -42,7 +42,7 @@ namespace GiraffeRoller.entities.bullets
             X -= Global.enemyBulletSpeed * (float) Math.Cos(angleInRadians);
             Y -= Global.enemyBulletSpeed * (float) Math.Sin(angleInRadians);
             
-            if(!(life > 0)) Destroy();
+            if(!(life > 0)) { Destroy(); return; }
             if (life > 0) life--;
             HandleCollisions();
         }
@@ -68,6 +68,7 @@ namespace GiraffeRoller.entities.bullets
                 Global.Score -= 13;
                 SoundManager.PlayRequestedSound(Shared.RandomBossLaugh(), 0.8f);
                 Destroy();
+                return;
             }
             
             var c2 = Collider.Collide((int)X,(int)Y,Global.Type.SOLID);
@@ -75,6 +76,7 @@ namespace GiraffeRoller.entities.bullets
             if (c2 != null)
             {
                 Destroy();
+                return;
             }
 
             var c3 = Collider.Collide((int)X,(int)Y,Global.Type.WILDGIRAFFE);

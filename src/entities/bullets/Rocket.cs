@@ -170,6 +170,7 @@ namespace GiraffeRoller.entities.bullets
                 Global.Score -= 3;
                 SoundManager.PlayRequestedSound(Shared.RandomBossLaugh(), 0.8f);
                 Destroy();
+                return;
             }
             
             var c2 = Collider.Collide((int)X,(int)Y,Global.Type.SOLID);
@@ -177,6 +178,7 @@ namespace GiraffeRoller.entities.bullets
             if (c2 != null)
             {
                 Destroy();
+                return;
             }
 
             var c3 = Collider.Collide((int)X,(int)Y,Global.Type.WILDGIRAFFE);

@@ -42,7 +42,7 @@ namespace GiraffeRoller.entities.bullets
             }
             X -= Global.enemyBulletSpeed * (float) Math.Cos(angleInRadians);
             Y -= Global.enemyBulletSpeed * (float) Math.Sin(angleInRadians);
-            if(!(life > 0)) Destroy();
+            if(!(life > 0)) { Destroy(); return; }
             if (life > 0) life--;
             HandleCollisions();
         }
@@ -57,6 +57,7 @@ namespace GiraffeRoller.entities.bullets
                 Global.Score -= 2;
                 SoundManager.PlayRequestedSound(Shared.RandomBossLaugh(), 0.8f);
                 Destroy();
+                return;
             }
             
             var c2 = Collider.Collide((int)X,(int)Y,Global.Type.SOLID);
@@ -64,6 +65,7 @@ namespace GiraffeRoller.entities.bullets
             if (c2 != null)
             {
                 Destroy();
+                return;
             }
 
             var c3 = Collider.Collide((int)X,(int)Y,Global.Type.WILDGIRAFFE);
