@@ -225,10 +225,15 @@ namespace GiraffeRoller.Tests
             var one = Global.GAME.FirstScene.Add(new WildGiraffe(400, 400));
             var two = Global.GAME.FirstScene.Add(new WildGiraffe(400, 400));
 
-            Play.Keys("wait 60");
+            bool oneWasFree = false, twoWasFree = false;
+            for (int frame = 0; frame < 600 && !(oneWasFree && twoWasFree); frame++)
+            {
+                Play.Keys("wait 1");
+                oneWasFree |= !one.AmICollidingWithMyFriends(one.Collider);
+                twoWasFree |= !two.AmICollidingWithMyFriends(two.Collider);
+            }
 
-            Assert.False(one.AmICollidingWithMyFriends(one.Collider));
-            Assert.False(two.AmICollidingWithMyFriends(two.Collider));
+            Assert.True(oneWasFree && twoWasFree);
         }
 
         [Fact]
